@@ -70,16 +70,16 @@ public class ChangeMissionScript : MonoBehaviour
         StartMission.GetComponent<SpriteRenderer>().sprite = StartMissionSprite;
 
         Debug.Log("Constansts.levelcount"+Constants.LevelCount);
-		// GetInt returns 0 for a missing key. The indexing with levelsUnlocked - 1 below needs the
-		// key to already hold at least 1 when this scene opens.
-		levelsUnlocked=PlayerPrefs.GetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED);
+		// A new player has no saved key yet, and the first level is always open, so the default is
+		// 1, as the indexing with levelsUnlocked - 1 below needs.
+		levelsUnlocked=PlayerPrefs.GetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED, 1);
         // The plane starts over the highest unlocked marker, shifted 5 units along -z, the same
         // offset used when it flies to a tapped marker.
         PlaneSprite.transform.position = new Vector3(LevelPositions[levelsUnlocked-1].transform.position.x, LevelPositions[levelsUnlocked-1].transform.position.y, LevelPositions[levelsUnlocked-1].transform.position.z - 5f);
         levelNoImage.GetComponent<SpriteRenderer>().sprite = LevelNumberImage[levelsUnlocked-1];
 		// Same stored value as levelsUnlocked, so the preselected level is the highest unlocked
 		// one and pressing start right away plays it.
-		Constants.LevelCount = PlayerPrefs.GetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED);
+		Constants.LevelCount = PlayerPrefs.GetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED, 1);
 
 		Debug.Log ("Level count " + Constants.LevelCount);
 
