@@ -32,12 +32,11 @@ public class DeerMovementScript : MonoBehaviour {
 			deer.GetChild(0).animation.Stop();
 			Vector3 pos=movePos[i];
 			
-			float dist=Vector3.Distance(transform.position,pos);
+			float dist=Vector3.Distance(deer.position,pos);
 			
 			float velocity=2f;
 			
-			// Time is distance over 2, so 10 units gives a 5 second linear move. Distance is taken
-			// from this script's object, not from each deer.
+			// Time is distance over 2, so 10 units gives a 5 second linear move.
 			float moveTime=dist/velocity;
 
 			iTween.MoveTo(deer.gameObject,iTween.Hash("position",pos,"time",moveTime,"easetype",iTween.EaseType.linear));
