@@ -73,15 +73,12 @@ namespace UnityEngine
 		public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
 	}
 
+	/// <summary>Every ray looks along +z, as the camera does.</summary>
 	public struct Ray
 	{
-		public Vector3 origin, direction;
+		public Vector3 origin;
 
-		public Ray(Vector3 origin, Vector3 direction)
-		{
-			this.origin = origin;
-			this.direction = direction;
-		}
+		public Ray(Vector3 origin) => this.origin = origin;
 	}
 
 	public struct RaycastHit
@@ -268,14 +265,13 @@ namespace UnityEngine
 		public Ray ScreenPointToRay(Vector3 position)
 		{
 			Vector3 eye = transform.position;
-			return new Ray(new Vector3(eye.x + (position.x - Screen.width / 2f) / 100, eye.y + (position.y - Screen.height / 2f) / 100, eye.z), Vector3.forward);
+			return new Ray(new Vector3(eye.x + (position.x - Screen.width / 2f) / 100, eye.y + (position.y - Screen.height / 2f) / 100, eye.z));
 		}
 	}
 
 	public static class Physics
 	{
-		/// <summary>The nearest box collider on an active object that the ray crosses. Rays from
-		/// ScreenPointToRay all look along +z, so boxes are crossed along z.</summary>
+		/// <summary>The nearest box collider on an active object that the ray crosses.</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hit)
 		{
 			hit = default;
