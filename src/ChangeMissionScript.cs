@@ -396,7 +396,7 @@ public class ChangeMissionScript : MonoBehaviour
     /// </summary>
     private void ShowLoading()
     {
-        this.LoadingView.SetActive(true);
+        LoadingView.SetActive(true);
     }
 
     /// <summary>
@@ -404,7 +404,7 @@ public class ChangeMissionScript : MonoBehaviour
     /// </summary>
     public void Play_ButtonClick_Sound()
     {
-        audio.PlayOneShot(this.ButtonClickSound);
+        audio.PlayOneShot(ButtonClickSound);
     }
 
     private void OnApplicationQuit()

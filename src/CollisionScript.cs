@@ -16,24 +16,24 @@ public class CollisionScript : MonoBehaviour
 
 	private void Update()
 	{
-		if (!this.isColliding)
+		if (!isColliding)
 		{
-			this.lastPosition = base.transform.position;
+			lastPosition = transform.position;
 		}
 		else
 		{
-			base.transform.position = this.lastPosition;
+			transform.position = lastPosition;
 		}
 		// No deltaTime is applied, so speed per second follows the frame rate.
-		base.transform.Translate(Vector3.forward);
-		print(this.lastPosition);
+		transform.Translate(Vector3.forward);
+		print(lastPosition);
 	}
 
 	private void OnCollisionEnter(Collision collision)
 	{
-		if (!this.isColliding)
+		if (!isColliding)
 		{
-			this.isColliding = true;
+			isColliding = true;
 		}
 		foreach (ContactPoint current in collision.contacts)
 		{
@@ -45,9 +45,9 @@ public class CollisionScript : MonoBehaviour
 	/// </summary>
 	private void OnCollisionExit(Collision collisionInfo)
 	{
-		if (this.isColliding)
+		if (isColliding)
 		{
-			this.isColliding = false;
+			isColliding = false;
 		}
 	}
 }
